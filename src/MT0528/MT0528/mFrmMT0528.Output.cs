@@ -26,20 +26,20 @@ namespace MT0528 {
 			string strFilePath = ModMT0528_Main.gobjCommDB.mstrCSV_Write_File_Name;
 			int intRetCD = ModMT0528_Main.gobjCommDB.mintCSV_Write_Status;
 			if (intRetCD == 0) {
-				if (ModMT0528_Main.gobjCommDB.FncGET_MSG(C_ダミー2, C_ダミー2)) {
+				if (ModMT0528_Main.gobjCommDB.FncGET_MSG(28, 28)) {
 					CntFP.mcntFPstrMsg = ModMT0528_Main.gobjCommDB.mstrMsg_1;
 				}
 				CntFP.cntsubFP_Disp(5);
 
 			}
 			else if (intRetCD == 1) {
-				if (ModMT0528_Main.gobjCommDB.FncGET_MSG(C_売変, C_売変)) {
+				if (ModMT0528_Main.gobjCommDB.FncGET_MSG(20, 20)) {
 					CntFP.mcntFPstrMsg = ModMT0528_Main.gobjCommDB.mstrMsg_1;
 				}
 				CntFP.cntsubFP_Disp(5);
 			}
 			else if (intRetCD == 2) {
-				if (ModMT0528_Main.gobjCommDB.FncGET_MSG(C_移動先店舗, C_移動先店舗)) {
+				if (ModMT0528_Main.gobjCommDB.FncGET_MSG(22, 22)) {
 					CntFP.mcntFPstrMsg = ModMT0528_Main.gobjCommDB.mstrMsg_1;
 				}
 				CntFP.cntsubFP_Disp(5);
@@ -82,7 +82,7 @@ namespace MT0528 {
 
 			if (mdecRec_Cnt_M >= 0) {
 				if (mdecRec_Cnt_M == 0) {
-					if (ModMT0528_Main.gobjCommDB.FncGET_MSG(C_レジ番号, C_レジ番号)) {
+					if (ModMT0528_Main.gobjCommDB.FncGET_MSG(14, 14)) {
 						Interaction.MsgBox(ModMT0528_Main.gobjCommDB.mstrMsg_1, MsgBoxStyle.OkOnly);
 					}
 					mTxtBox.Focus();
@@ -165,7 +165,7 @@ namespace MT0528 {
 		}
 		private void subＣＳＶ書出処理()
 		{
-			if (ModMT0528_Main.gobjCommDB.FncGET_MSG(C_入荷日付, C_入荷日付)) {
+			if (ModMT0528_Main.gobjCommDB.FncGET_MSG(25, 25)) {
 				CntFP.mcntFPstrMsg = ModMT0528_Main.gobjCommDB.mstrMsg_1;
 			}
 			CntFP.cntsubFP_Disp(5);
@@ -190,7 +190,7 @@ namespace MT0528 {
 				if (fncCSV_Write_Head()) {
 					// 明細データの出力
 					if (fncCSV_Write_Item()) {
-						if (ModMT0528_Main.gobjCommDB.FncGET_MSG(C_発注日付, C_発注日付)) {
+						if (ModMT0528_Main.gobjCommDB.FncGET_MSG(26, 26)) {
 							CntFP.mcntFPstrMsg = ModMT0528_Main.gobjCommDB.mstrMsg_1;
 						}
 						CntFP.cntsubFP_Disp(5);
@@ -200,13 +200,13 @@ namespace MT0528 {
 				}
 			}
 			else if (intRetCD == 1) {
-				if (ModMT0528_Main.gobjCommDB.FncGET_MSG(C_売変, C_売変)) {
+				if (ModMT0528_Main.gobjCommDB.FncGET_MSG(20, 20)) {
 					CntFP.mcntFPstrMsg = ModMT0528_Main.gobjCommDB.mstrMsg_1;
 				}
 				CntFP.cntsubFP_Disp(5);
 			}
 			else if (intRetCD == 2) {
-				if (ModMT0528_Main.gobjCommDB.FncGET_MSG(C_委託, C_委託)) {
+				if (ModMT0528_Main.gobjCommDB.FncGET_MSG(21, 21)) {
 					CntFP.mcntFPstrMsg = ModMT0528_Main.gobjCommDB.mstrMsg_1;
 				}
 				CntFP.cntsubFP_Disp(5);

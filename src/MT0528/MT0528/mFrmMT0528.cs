@@ -14,9 +14,6 @@ namespace MT0528
 
     public partial class mFrmMT0528
     {
-        // 行番号(メッセージ番号としても使う)
-        private const int C_レジ番号 = 14, C_売変 = 20, C_委託 = 21, C_移動先店舗 = 22, C_入荷日付 = 25, C_発注日付 = 26, C_ダミー2 = 28;
-
         private NnsTextBox.NnsTextBox
             txt日付From = new NnsTextBox.NnsTextBox(), txt日付To = new NnsTextBox.NnsTextBox(),
             txt時間From = new NnsTextBox.NnsTextBox(), txt時間To = new NnsTextBox.NnsTextBox(),
@@ -357,7 +354,7 @@ namespace MT0528
             }
             gfx?.Dispose();
             document.Save(strPDF);
-            if (ModMT0528_Main.gobjCommDB.FncGET_MSG(C_発注日付, C_発注日付))
+            if (ModMT0528_Main.gobjCommDB.FncGET_MSG(26, 26))
             {
                 CntFP.mcntFPstrMsg = ModMT0528_Main.gobjCommDB.mstrMsg_1;
             }
