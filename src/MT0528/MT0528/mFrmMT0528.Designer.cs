@@ -334,12 +334,12 @@ namespace MT0528
             {
                 if (_lbl売変 != null)
                 {
-                    _lbl売変.MouseClick -= lbl特売_MouseClick;
+                    _lbl売変.MouseClick -= lbl売変_MouseClick;
                 }
                 _lbl売変 = value;
                 if (_lbl売変 != null)
                 {
-                    _lbl売変.MouseClick += lbl特売_MouseClick;
+                    _lbl売変.MouseClick += lbl売変_MouseClick;
                 }
             }
 

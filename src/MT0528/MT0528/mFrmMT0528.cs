@@ -284,7 +284,7 @@ namespace MT0528
             return true;
         }
 
-        private void lbl特売_MouseClick(object sender, MouseEventArgs e)
+        private void lbl売変_MouseClick(object sender, MouseEventArgs e)
         {
             txt売変From.Focus();
         }
