@@ -23,7 +23,6 @@ namespace MT0528 {
 
 			ModMT0528_Main.gobjCommDB.pfcCSV_Write_Main();
 
-			string strFilePath = ModMT0528_Main.gobjCommDB.mstrCSV_Write_File_Name;
 			int intRetCD = ModMT0528_Main.gobjCommDB.mintCSV_Write_Status;
 			if (intRetCD == 0) {
 				if (ModMT0528_Main.gobjCommDB.FncGET_MSG(28, 28)) {
@@ -75,8 +74,8 @@ namespace MT0528 {
 
 			// 実行データ作成
 			ModMT0528_Main.gDBTableM = gFrm特別集計.gdtbOutDataTable;
-			mdecRec_Cnt_M = Conversions.ToDecimal(gFrm特別集計.gintOutMax);
-			mdecRec_Cnt = Conversions.ToDecimal(gFrm特別集計.gintOutMax);
+			mdecRec_Cnt_M = gFrm特別集計.gintOutMax;
+			mdecRec_Cnt = gFrm特別集計.gintOutMax;
 			gFrm特別集計 = null;
 			this.Refresh();
 
@@ -126,13 +125,13 @@ namespace MT0528 {
 				ModMT0528_Main.gobjTanto.mlngCD = lngTANTO;
 				bool blnTANTO = ModMT0528_Main.gobjTanto.fncTANTO_Check();
 				if (blnTANTO) {
-					if ((!blnCheck)) {
+					if (!blnCheck) {
 						subTANTO_OK(lngTANTO);
 					} else if (ModMT0528_Main.gobjTanto.mintPassWord == 0) {
 						subTANTO_OK(lngTANTO);
 					} else {
 						ModMT0528_Main.gobjPassWord.ShowDialog();
-						if ((ModMT0528_Main.gobjTanto.mintPassWord == ModMT0528_Main.gobjPassWord.mintPassWord)) {
+						if (ModMT0528_Main.gobjTanto.mintPassWord == ModMT0528_Main.gobjPassWord.mintPassWord) {
 							subTANTO_OK(lngTANTO);
 						} else {
 							if (ModMT0528_Main.gobjCommDB.FncGET_MSG(31, 31)) {
@@ -182,7 +181,6 @@ namespace MT0528 {
 
 			ModMT0528_Main.gobjCommDB.pfcCSV_Write_Main();
 
-			string strFilePath = ModMT0528_Main.gobjCommDB.mstrCSV_Write_File_Name;
 			int intRetCD = ModMT0528_Main.gobjCommDB.mintCSV_Write_Status;
 
 			if (intRetCD == 0) {
@@ -260,22 +258,20 @@ namespace MT0528 {
 		{
 			// CSVファイルの明細行の作成ロジック
 
-			bool fncCSV_Write_Item = false;
-			int intTable_Max = 0;
-			intTable_Max = ModMT0528_Main.gDBTableM.Columns.Count;
+			bool blnWrite_OK = false;
 
 			int intPos = 0;
 
 			CntFP.mcntFPintPbar[0] = ModMT0528_Main.gDBTableM.Rows.Count;
 			CntFP.mcntFPintPbar[1] = intPos;
-			fncCSV_Write_Item = true;
+			blnWrite_OK = true;
 
 			// 処理
 			object[] strKEY = new object[2];
 			object[] strKEY1 = new object[1];
 			decimal dec引率 = 0;
 			foreach (DataRow MDataRow in ModMT0528_Main.gDBTableM.Rows) {
-				intPos = checked(intPos + 1);
+				intPos++;
 				CntFP.mcntFPintPbar[1] = intPos;
 				CntFP.cntsubFP_Disp(6);
 				string strCsvWrite = "";
@@ -369,21 +365,20 @@ namespace MT0528 {
 					}
 				}
 				// CSV明細データ書き出し処理
-				if (ModMT0528_Main.gobjCommDB.pfcCSV_Write_Item(ModMT0528_Main.gstrPGMID, true, strCsvWrite)) {
-				} else {
+				if (!ModMT0528_Main.gobjCommDB.pfcCSV_Write_Item(ModMT0528_Main.gstrPGMID, true, strCsvWrite)) {
 					if (ModMT0528_Main.gobjCommDB.FncGET_MSG(20, 20)) {
 						Interaction.MsgBox(ModMT0528_Main.gobjCommDB.mstrMsg_1, MsgBoxStyle.OkOnly);
 					}
-					fncCSV_Write_Item = false;
+					blnWrite_OK = false;
 					break;
 				}
 			}
-			return fncCSV_Write_Item;
+			return blnWrite_OK;
 		}
 		private void CntFP_cntFkey_Mouse(bool e, int intI)
 		{
 			// ファンクションキーのイベント処理(マウス)
-			if ((!e)) {
+			if (!e) {
 				mblnChk_Cancel = false;
 				mblnFButton_On = false;
 				txt日付From.NnsExitCheck = true;
@@ -634,7 +629,7 @@ namespace MT0528 {
 								txtダミー3To.NnsExitCheck = false;
 								break;
 						}
-						if ((mblnERR_On & (!mblnFButton_On))) {
+						if (mblnERR_On && !mblnFButton_On) {
 							mblnChk_Cancel = true;
 						}
 						break;
